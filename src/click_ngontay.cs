@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class click_ngontay : MonoBehaviour {
+	public int intMuiten, intMouse, intButton, intImage;
+
+	public Spa_Control control;
+
+	public bool flag= true;
+
+	void Start () {
+		control = GameObject.FindGameObjectWithTag ("Body").GetComponent<Spa_Control>();
+	}
+	
+	void Update () {
+	
+	}
+	
+	void complete(){
+		control.intMuiten = intMuiten;
+		control.intMouse = intMouse;
+		control.intButton = intButton;
+		control.intImage = intImage;
+
+	}
+	/// <summary>
+	/// One script serves every finger collider. The object's name picks which finger branch runs,
+	/// and the step values are reported first for any of them.
+	/// </summary>
+	void OnMouseDown(){
+		complete ();
+		if (this.name == "collider_ngontro") {
+			GameObject ngontay22=GameObject.Find ("Tong");
+			// Zero time makes iTween hide the whole hand at once before the chosen finger is
+			// shown.
+			iTween.ScaleTo (ngontay22, new Vector3 (0, 0, 0), 0F);
+			
+			Transform mytonging_ngon=GameObject.Find ("Tong2").transform.FindChild ("ngontro");	
+			mytonging_ngon.gameObject.SetActive (true);
+			
+		}
+		if (this.name == "collider_ngongiua") {
+			GameObject ngontay22=GameObject.Find ("Tong");
+			iTween.ScaleTo (ngontay22, new Vector3 (0, 0, 0), 0F);
+			
+			GameObject mytonging_ngon= GameObject.Find ("Tong2").transform.FindChild ("ngongiua").gameObject;	
+			iTween.MoveTo (mytonging_ngon, new Vector3 (0, -1.665506f, 0), 0F);
+			
+		}
+		if (this.name == "collider_ngonut") {
+			GameObject ngontay22=GameObject.Find ("Tong");
+			iTween.ScaleTo (ngontay22, new Vector3 (0, 0, 0), 0F);
+			
+			GameObject mytonging_ngon= GameObject.Find ("Tong2").transform.FindChild ("ngonut").gameObject;
+			iTween.MoveTo (mytonging_ngon, new Vector3 (0, -1.665506f, 0), 0F);
+
+		}
+	}
+	
+}
