@@ -182,11 +182,13 @@ static class Program {
 		GameObject obj = t.gameObject;
 		path += obj.name;
 		if (path.StartsWith("mouse")) return;
+		SpriteRenderer sprite = obj.GetComponent<SpriteRenderer>();
+		Animator animator = obj.GetComponent<Animator>();
 		var parts = new List<string> { obj.activeSelf ? "shown" : "hidden", "scale " + t.localScale.x };
-		if (obj.GetComponent<SpriteRenderer>() == null) parts.Add("at " + t.position.x + "," + t.position.y);
+		if (sprite == null) parts.Add("at " + t.position.x + "," + t.position.y);
 		if (obj.collider2D != null) parts.Add("collider " + (obj.collider2D.enabled ? "on" : "off"));
-		if (obj.GetComponent<SpriteRenderer>() != null) parts.Add("opacity " + obj.GetComponent<SpriteRenderer>().color.a.ToString("0.##"));
-		if (obj.GetComponent<Animator>() != null) parts.Add("animator " + (obj.GetComponent<Animator>().enabled ? "on" : "off"));
+		if (sprite != null) parts.Add("opacity " + sprite.color.a.ToString("0.##"));
+		if (animator != null) parts.Add("animator " + (animator.enabled ? "on" : "off"));
 		if (obj.audio != null) parts.Add("played " + obj.audio.timesPlayed + "x");
 		state[path] = string.Join(", ", parts);
 		foreach (Transform child in t) Describe(child, path + "/", state);
