@@ -78,10 +78,7 @@ public class JobTests {
 		GameObject spot = Scene.Spot("kem", 0);
 		kem_vacham cream = Scene.Step<kem_vacham>("mouse28", "kem", 31);
 		Scene.Touch(cream, spot);
-		Engine.Run(1f);
-		Assert.Equal(0, control.intMouse);
-		Engine.Run(0.2f);
-		Assert.Equal(31, control.intMouse);
+		Scene.HandsOnAt(control, 1.1f, 31);
 	}
 
 	[Fact]
@@ -99,10 +96,7 @@ public class JobTests {
 		Engine.Run(1f);
 		Scene.Touch(scissors, b);
 		Assert.Null(GameObject.Find("keo0"));
-		Engine.Run(0.9f);
-		Assert.Equal(0, control.intMouse);
-		Engine.Run(0.2f);
-		Assert.Equal(21, control.intMouse);
+		Scene.HandsOnAt(control, 1f, 21);
 	}
 
 	[Fact]
@@ -186,10 +180,7 @@ public class JobTests {
 		Scene.Touch(medicine, spot);
 		Assert.Equal("thuoc", Scene.Animation(medicine));
 		Assert.Equal(1, Scene.Played("nhac_racbot"));
-		Engine.Run(1.9f);
-		Assert.Equal(0, control.intMouse);
-		Engine.Run(0.2f);
-		Assert.Equal(7, control.intMouse);
+		Scene.HandsOnAt(control, 2f, 7);
 		Assert.Equal(1, control.intMask);
 		Assert.Equal("Idle", Scene.Animation(medicine));
 	}
@@ -209,10 +200,7 @@ public class JobTests {
 		Engine.Run(0.2f);
 		Assert.False(bantay.activeSelf);
 		Assert.True(animator.enabled);
-		Engine.Run(1.3f);
-		Assert.Equal(0, control.intMouse);
-		Engine.Run(0.2f);
-		Assert.Equal(16, control.intMouse);
+		Scene.HandsOnAt(control, 1.4f, 16);
 	}
 
 	[Fact]
@@ -226,10 +214,7 @@ public class JobTests {
 		Engine.Run(0.8f);
 		Assert.Equal(0f, Scene.Opacity(a));
 		Scene.Touch(injection, b);
-		Engine.Run(1.4f);
-		Assert.Equal(0, control.intMouse);
-		Engine.Run(0.2f);
-		Assert.Equal(25, control.intMouse);
+		Scene.HandsOnAt(control, 1.5f, 25);
 	}
 
 	[Fact]

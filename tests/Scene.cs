@@ -72,6 +72,14 @@ static class Scene {
 		Engine.Frame();
 	}
 
+	// The step's values reach Spa_Control only after seconds more: intMouse stays 0 till then.
+	public static void HandsOnAt(Spa_Control control, float seconds, int next) {
+		Engine.Run(seconds - 0.1f);
+		Assert.Equal(0, control.intMouse);
+		Engine.Run(0.2f);
+		Assert.Equal(next, control.intMouse);
+	}
+
 	public static float Opacity(GameObject obj) { return obj.GetComponent<SpriteRenderer>().color.a; }
 	public static int Played(string clip) { return GameObject.Find(clip).audio.timesPlayed; }
 	public static string Animation(Component tool) { return tool.transform.parent.GetComponent<Animator>().state; }
