@@ -24,9 +24,9 @@ public class banggian_vacham : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// Fade at 2.5 s and hand-off at 3 s; complete's count of -1 stops this block from
-		// repeating.
+		// Fade at 2.5 s and hand-off at 3 s; a count of -1 stops this block from repeating.
 		if (count == 0) {
+			count = -1;
 			Invoke("banggian",2.5f);
 			control.intMouse = 0;
 			Invoke ("complete", 3.0f);

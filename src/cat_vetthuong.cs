@@ -47,6 +47,7 @@ public class cat_vetthuong : MonoBehaviour {
 		if (other.gameObject.name == maskObj.name) {
 			transform.parent.gameObject.GetComponent<Animator>().Play("keo");
 			Invoke ("setEnable", 1);
+			flag = false;
 			GameObject nhayclip =GameObject.Find ("nhac_keocat");
 			nhayclip.audio.Play();	
 			count++;

@@ -56,8 +56,10 @@ public class cuongiay_vacham : MonoBehaviour {
 				Spa_Control.MaskOpacity (obj2, 1f, 0.5f);
 			}
 		}
-		// Bandages fade out at 2.5 s, and the next step's values reach control at 3 s.
+		// Bandages fade out at 2.5 s, and the next step's values reach control at 3 s; numclick
+		// then moves past 2, so later contacts schedule nothing.
 		if (numclick==2) {
+			numclick++;
 			Invoke("banggian",2.5f);
 			control.intMouse = 0;
 			Invoke("complete",3.0f);

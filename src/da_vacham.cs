@@ -24,8 +24,9 @@ public class da_vacham : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// complete sets count to -1, which ends this check; until then it runs every frame.
+		// Setting count to -1 ends this check, so it schedules the calls once.
 		if (count == 0) {
+			count = -1;
 			Invoke("da",2.5f);
 			control.intMouse = 0;
 			Invoke ("complete", 3.0f);

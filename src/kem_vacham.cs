@@ -32,6 +32,7 @@ public class kem_vacham : MonoBehaviour
     {
         if (count == 0)
         {
+            count = -1;
             // kem runs 0.1 s before complete, so the marks start fading before the next step's
             // values land.
             Invoke("kem", 1f);
@@ -55,7 +56,6 @@ public class kem_vacham : MonoBehaviour
     }
     void complete()
     {
-        // A value of -1 stops Update from matching count == 0 again.
         count = -1;
         control.intMuiten = intMuiten;
         control.intMouse = intMouse;

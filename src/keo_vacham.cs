@@ -25,6 +25,7 @@ public class keo_vacham : MonoBehaviour {
 		// Once every spot is cut, the spots are destroyed and control gets this handler's values
 		// after 1 s.
 		if (count == 0) {
+			count = -1;
 			Invoke("complete",1f);
 			control.intMouse = 0;
 			foreach (GameObject obj in listObj) 

@@ -23,6 +23,7 @@ public class kimtiem_vacham : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (count == 0) {
+			count = -1;
 			// The hand swap at 1 s runs before the hand-off at 2.5 s.
 			Invoke("bantayngua",1f);
 			Invoke("complete",2.5f);

@@ -25,6 +25,7 @@ public class tiem_vacham : MonoBehaviour {
 	void Update () {
 	    if(count == 0)
         {
+            count = -1;
             // control.intMouse stays 0 during the 1.5 s wait, before complete writes the step's
             // own value.
             Invoke("complete", 1.5f);

@@ -66,6 +66,7 @@ public class xitkhuan_vacham : MonoBehaviour
         {
             transform.parent.gameObject.GetComponent<Animator>().Play("xitkhuan");
             Invoke("setEnable", 1f);
+            flag = false;
             GameObject tagObject = GameObject.Find("nhac_binhxit");
             tagObject.audio.Play();
             count++;

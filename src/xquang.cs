@@ -31,6 +31,7 @@ public class xquang : MonoBehaviour
     {
         if (count == 0)
         {
+            count = -1;
             // x_quang fades the marks over 0.5 s, and at 3 s, just as it ends, complete hands
             // over.
             Invoke("x_quang", 2.5f);
@@ -54,7 +55,6 @@ public class xquang : MonoBehaviour
     }
     void complete()
     {
-        // A value of -1 stops Update from scheduling these calls again.
         count = -1;
         control.intMuiten = intMuiten;
         control.intMouse = intMouse;

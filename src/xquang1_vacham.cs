@@ -31,6 +31,7 @@ public class xquang1_vacham : MonoBehaviour
     {
         if (count == 0)
         {
+            count = -1;
             // The marks fade out from 2.5 s to 3 s, then complete runs.
             Invoke("x_quang", 2.5f);
             control.intMouse = 0;
@@ -52,7 +53,6 @@ public class xquang1_vacham : MonoBehaviour
     }
     void complete()
     {
-        // A value of -1 stops Update from scheduling these calls again.
         count = -1;
         control.intMuiten = intMuiten;
         control.intMouse = intMouse;

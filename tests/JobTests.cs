@@ -21,7 +21,9 @@ public class JobTests {
 		Engine.Run(0.2f);
 		Assert.Equal(2, control.intMouse);
 		Assert.Equal(4, control.intImage);
-		Assert.True(Scene.Played("nhac_truocbangbo") > 0);
+		Assert.Equal(1, Scene.Played("nhac_truocbangbo"));
+		Scene.NextStepKeeps(control);
+		Assert.Equal(1, Scene.Played("nhac_truocbangbo"));
 		Engine.Run(4f);
 		Assert.Equal(0f, Scene.Opacity(b));
 	}
@@ -55,6 +57,7 @@ public class JobTests {
 		Assert.Equal(0, control.intMouse);
 		Engine.Run(0.2f);
 		Assert.Equal(8, control.intMouse);
+		Scene.NextStepKeeps(control);
 		Engine.Run(4f);
 		Assert.Equal(0f, Scene.Opacity(a));
 	}
@@ -70,6 +73,7 @@ public class JobTests {
 		Engine.Run(3.1f);
 		Assert.False(bruise1.activeSelf || bruise2.activeSelf);
 		Assert.Equal(10, control.intMouse);
+		Scene.NextStepKeeps(control);
 	}
 
 	[Fact]
@@ -259,6 +263,9 @@ public class JobTests {
 		Assert.Equal(1f, Scene.Opacity(paper2));
 		Engine.Run(2.5f);
 		Assert.Equal(17, control.intMouse);
+		Scene.Touch(roll, paper1);
+		Assert.Equal(17, control.intMouse);
+		Scene.NextStepKeeps(control);
 	}
 
 	[Fact]

@@ -78,6 +78,14 @@ static class Scene {
 		Assert.Equal(0, control.intMouse);
 		Engine.Run(0.2f);
 		Assert.Equal(next, control.intMouse);
+		NextStepKeeps(control);
+	}
+
+	// Once the next step has begun, this step writes nothing more to Spa_Control.
+	public static void NextStepKeeps(Spa_Control control) {
+		control.intMouse = 99;
+		Engine.Run(0.5f);
+		Assert.Equal(99, control.intMouse);
 	}
 
 	public static float Opacity(GameObject obj) { return obj.GetComponent<SpriteRenderer>().color.a; }
