@@ -59,44 +59,44 @@ public class banggian_vacham : MonoBehaviour {
 		// Each named parent hides the wound images of its own stage once the bandages fade.
 		if (transform.parent.gameObject.name=="mouse7") 
 			{
-				GameObject BacDi = GameObject.Find ("bantay");
-				foreach (Transform child in BacDi.transform) {
+				GameObject tay = GameObject.Find ("bantay");
+				foreach (Transform child in tay.transform) {
 					if (child.name=="rachda_0" || child.name=="rachda_1")
 						child.gameObject.SetActive(false);
 				}
 		}
 		if (transform.parent.gameObject.name=="mouse16") 
 		{
-			GameObject BacDi = GameObject.Find ("bantaysap");
-			foreach (Transform child in BacDi.transform) {
+			GameObject tay = GameObject.Find ("bantaysap");
+			foreach (Transform child in tay.transform) {
 				if (child.name=="rachda_1")
 					child.gameObject.SetActive(false);
 			}
 		}
 		if (transform.parent.gameObject.name=="mouse25") 
 		{
-			GameObject BacDi = GameObject.Find ("ngontro");
-			foreach (Transform child in BacDi.transform) {
+			GameObject tay = GameObject.Find ("ngontro");
+			foreach (Transform child in tay.transform) {
 				if (child.name=="vetthuong_5")
 					child.gameObject.SetActive(false);
 			}
 		}
 		if (transform.parent.gameObject.name=="mouse31") 
 		{
-			GameObject BacDi = GameObject.Find ("ngongiua");
-			foreach (Transform child in BacDi.transform) {
+			GameObject tay = GameObject.Find ("ngongiua");
+			foreach (Transform child in tay.transform) {
 				if (child.name=="vetthuong_ngongiua_2" || child.name=="vt_5")
 					child.gameObject.SetActive(false);
-				Invoke ("a2",3);
+				Invoke ("backToHand",3);
 			}
 			// Enables the exit button's collider for the "mouse31" stage.
-			Transform ngontaytap = GameObject.Find ("Tong2").transform.FindChild ("button").transform.FindChild ("btn_exit1");
-			ngontaytap.collider2D.enabled = true;
+			Transform btnExit1 = GameObject.Find ("Tong2").transform.FindChild ("button").transform.FindChild ("btn_exit1");
+			btnExit1.collider2D.enabled = true;
 		}	
 		if (transform.parent.gameObject.name=="mouse34") 
 		{
-			GameObject BacDi = GameObject.Find ("ngonut");
-			foreach (Transform child in BacDi.transform) {
+			GameObject tay = GameObject.Find ("ngonut");
+			foreach (Transform child in tay.transform) {
 				if (child.name=="vt_8")
 					child.gameObject.SetActive(false);
 			}
@@ -108,15 +108,15 @@ public class banggian_vacham : MonoBehaviour {
 	void load(){
 		Application.LoadLevel ("step3");
 	}
-	void a2(){
-		GameObject a = GameObject.Find ("Tong");
+	void backToHand(){
+		GameObject tong = GameObject.Find ("Tong");
 		// A time of 0 makes the scale and the move happen at once.
-		iTween.ScaleTo (a, new Vector3 (1f, 1f, 0f), 0f);
+		iTween.ScaleTo (tong, new Vector3 (1f, 1f, 0f), 0f);
 		GameObject ngongiua = GameObject.Find ("Tong2").transform.FindChild ("ngongiua").gameObject;
 		iTween.MoveTo (ngongiua, new Vector3 (6.12f,-1.665506f,0f), 0.0f);
-		Transform tuyen = GameObject.Find ("Tong").transform.FindChild ("BanTay").transform.FindChild ("taysap").transform.FindChild ("bantaysap").transform.FindChild ("collider_ngonut");
+		Transform colliderNgonut = GameObject.Find ("Tong").transform.FindChild ("BanTay").transform.FindChild ("taysap").transform.FindChild ("bantaysap").transform.FindChild ("collider_ngonut");
 		// Turns on the "collider_ngonut" touch spot under "bantaysap" for the next stage.
-		tuyen.collider2D.enabled = true;
+		colliderNgonut.collider2D.enabled = true;
 		// These fixed values pick the next arrow and image instead of this handler's inspector
 		// fields.
 		control.intMuiten = 10;

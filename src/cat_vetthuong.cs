@@ -48,8 +48,8 @@ public class cat_vetthuong : MonoBehaviour {
 			transform.parent.gameObject.GetComponent<Animator>().Play("keo");
 			Invoke ("setEnable", 1);
 			flag = false;
-			GameObject nhayclip =GameObject.Find ("nhac_keocat");
-			nhayclip.audio.Play();	
+			GameObject Audio =GameObject.Find ("nhac_keocat");
+			Audio.audio.Play();	
 			count++;
 			Spa_Control.MaskOpacity(maskObj, fromToFade.x + count*unitOpacity, 1);
 		}

@@ -29,29 +29,29 @@ public class click_ngontay : MonoBehaviour {
 	void OnMouseDown(){
 		complete ();
 		if (this.name == "collider_ngontro") {
-			GameObject ngontay22=GameObject.Find ("Tong");
+			GameObject tong=GameObject.Find ("Tong");
 			// Zero time makes iTween hide the whole hand at once before the chosen finger is
 			// shown.
-			iTween.ScaleTo (ngontay22, new Vector3 (0, 0, 0), 0F);
+			iTween.ScaleTo (tong, new Vector3 (0, 0, 0), 0F);
 			
-			Transform mytonging_ngon=GameObject.Find ("Tong2").transform.FindChild ("ngontro");	
-			mytonging_ngon.gameObject.SetActive (true);
+			Transform ngon=GameObject.Find ("Tong2").transform.FindChild ("ngontro");	
+			ngon.gameObject.SetActive (true);
 			
 		}
 		if (this.name == "collider_ngongiua") {
-			GameObject ngontay22=GameObject.Find ("Tong");
-			iTween.ScaleTo (ngontay22, new Vector3 (0, 0, 0), 0F);
+			GameObject tong=GameObject.Find ("Tong");
+			iTween.ScaleTo (tong, new Vector3 (0, 0, 0), 0F);
 			
-			GameObject mytonging_ngon= GameObject.Find ("Tong2").transform.FindChild ("ngongiua").gameObject;	
-			iTween.MoveTo (mytonging_ngon, new Vector3 (0, -1.665506f, 0), 0F);
+			GameObject ngon= GameObject.Find ("Tong2").transform.FindChild ("ngongiua").gameObject;	
+			iTween.MoveTo (ngon, new Vector3 (0, -1.665506f, 0), 0F);
 			
 		}
 		if (this.name == "collider_ngonut") {
-			GameObject ngontay22=GameObject.Find ("Tong");
-			iTween.ScaleTo (ngontay22, new Vector3 (0, 0, 0), 0F);
+			GameObject tong=GameObject.Find ("Tong");
+			iTween.ScaleTo (tong, new Vector3 (0, 0, 0), 0F);
 			
-			GameObject mytonging_ngon= GameObject.Find ("Tong2").transform.FindChild ("ngonut").gameObject;
-			iTween.MoveTo (mytonging_ngon, new Vector3 (0, -1.665506f, 0), 0F);
+			GameObject ngon= GameObject.Find ("Tong2").transform.FindChild ("ngonut").gameObject;
+			iTween.MoveTo (ngon, new Vector3 (0, -1.665506f, 0), 0F);
 
 		}
 	}

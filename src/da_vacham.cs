@@ -59,8 +59,8 @@ public class da_vacham : MonoBehaviour {
 			Spa_Control.MaskOpacity (da,0f,1.5f);
 		// Only under "mouse8" are the two finger images on "bantay" hidden as well.
 		if (transform.parent.gameObject.name=="mouse8") {
-			GameObject BacDi = GameObject.Find ("bantay");
-			foreach (Transform child in BacDi.transform) {
+			GameObject tay = GameObject.Find ("bantay");
+			foreach (Transform child in tay.transform) {
 				if (child.name=="ngontaytham_1" || child.name=="ngontaytham_2")
 					child.gameObject.SetActive(false);
 			}

@@ -54,8 +54,8 @@ public class xitkhuan_vacham : MonoBehaviour
         control.intButton = intButton;
         control.intMask = intMask;
         control.intImage = intImage;
-        // a1 runs 2 s later and overwrites intMuiten and intImage that were set here.
-        Invoke("a1", 2f);
+        // backToHand runs 2 s later and overwrites intMuiten and intImage that were set here.
+        Invoke("backToHand", 2f);
         Transform tran = GameObject.Find("Tong2").transform.FindChild("button").transform.FindChild("btn_exit");
         tran.gameObject.collider2D.enabled = true;
     }
@@ -91,7 +91,7 @@ public class xitkhuan_vacham : MonoBehaviour
         return;
     }
 
-    void a1()
+    void backToHand()
     {
         GameObject tong = GameObject.Find("Tong");
         // Sets the "Tong" scale at once, since the duration is 0.
