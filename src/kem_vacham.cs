@@ -44,8 +44,8 @@ public class kem_vacham : MonoBehaviour
     {
         if (other.gameObject.tag == collisionName)
         {
-            GameObject tagObject = GameObject.Find("nhac_xoathuoc");
-            tagObject.audio.Play();
+            GameObject Audio = GameObject.Find("nhac_xoathuoc");
+            Audio.audio.Play();
             this.other = other;
             // Turning off the spot's collider means each spot counts only once.
             other.gameObject.collider2D.enabled = false;

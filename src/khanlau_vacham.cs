@@ -55,8 +55,8 @@ public class khanlau_vacham : MonoBehaviour
         {
             if (flag == true)
             {
-                GameObject tagObject = GameObject.Find("nhac_khanlau");
-                tagObject.audio.Play();
+                GameObject Audio = GameObject.Find("nhac_khanlau");
+                Audio.audio.Play();
                 Invoke("setEnable", 2f);
                 flag = false;
                 // With its collider off, the spot cannot fire the trigger again while it waits.

@@ -45,8 +45,8 @@ public class nhip_vacham : MonoBehaviour {
         control.intButton = intButton;
         control.intImage = intImage;
         // play nhac
-        GameObject tagObject = GameObject.Find("nhac_saunhogai");
-        tagObject.audio.Play(); 
+        GameObject Audio = GameObject.Find("nhac_saunhogai");
+        Audio.audio.Play(); 
         Transform mat = GameObject.Find("anim_tong").transform.FindChild("anim_mat").transform;
         mat.gameObject.SetActive(false);
         Transform matNham = GameObject.Find("anim_tong").transform.FindChild("anim_matnham").transform;
@@ -60,8 +60,8 @@ public class nhip_vacham : MonoBehaviour {
             // Hits are ignored during the 1 s animation until setEnable sets flag to true again.
             if (flag == true)
             {
-                GameObject tagObject = GameObject.Find("nhac_nhogai");
-                tagObject.audio.Play();
+                GameObject Audio = GameObject.Find("nhac_nhogai");
+                Audio.audio.Play();
                 transform.parent.gameObject.GetComponent<Animator>().Play("nhip");
                 Invoke("setEnable", 1f);
                 flag = false;

@@ -58,8 +58,8 @@ public class thuoc_vacham : MonoBehaviour
             // flag blocks new contacts until setEnable, since this.other can hold only one spot.
             if (flag == true)
             {
-                GameObject tagObject = GameObject.Find("nhac_racbot");
-                tagObject.audio.Play();
+                GameObject Audio = GameObject.Find("nhac_racbot");
+                Audio.audio.Play();
                 transform.parent.gameObject.GetComponent<Animator>().Play("thuoc");
                 Invoke("setEnable", 2f);
                 flag = false;

@@ -52,8 +52,8 @@ public class tiem_vacham : MonoBehaviour {
         {
             if (flag == true)
             {
-                GameObject tagObject = GameObject.Find("nhac_xilanh");
-                tagObject.audio.Play();
+                GameObject Audio = GameObject.Find("nhac_xilanh");
+                Audio.audio.Play();
                 transform.parent.gameObject.GetComponent<Animator>().Play("tiem");
                 // After 0.5 s the animator returns to Idle and another spot can be accepted.
                 Invoke("setEnable", 0.5f);

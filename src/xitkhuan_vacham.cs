@@ -67,8 +67,8 @@ public class xitkhuan_vacham : MonoBehaviour
             transform.parent.gameObject.GetComponent<Animator>().Play("xitkhuan");
             Invoke("setEnable", 1f);
             flag = false;
-            GameObject tagObject = GameObject.Find("nhac_binhxit");
-            tagObject.audio.Play();
+            GameObject Audio = GameObject.Find("nhac_binhxit");
+            Audio.audio.Play();
             count++;
             Spa_Control.MaskOpacity(maskObj, fromToFade.x + count * unitOpacity, 1f);
         }

@@ -44,8 +44,8 @@ public class xquang : MonoBehaviour
     {
         if (other.gameObject.tag == collisionName)
         {
-            GameObject tagObject = GameObject.Find("nhac_kinhlup");
-            tagObject.audio.Play();
+            GameObject Audio = GameObject.Find("nhac_kinhlup");
+            Audio.audio.Play();
             this.other = other;
             // With its collider off, each spot counts only once.
             other.gameObject.collider2D.enabled = false;
@@ -61,8 +61,8 @@ public class xquang : MonoBehaviour
         control.intButton = intButton;
         control.intImage = intImage;
         // play nhac
-        GameObject tagObject = GameObject.Find("nhac_truocbangbo");
-        tagObject.audio.Play(); 
+        GameObject Audio = GameObject.Find("nhac_truocbangbo");
+        Audio.audio.Play(); 
     }
 
     void x_quang()

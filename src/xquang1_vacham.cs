@@ -42,8 +42,8 @@ public class xquang1_vacham : MonoBehaviour
     {
         if (other.gameObject.tag == collisionName)
         {
-            GameObject tagObject = GameObject.Find("nhac_kinhlup");
-            tagObject.audio.Play();
+            GameObject Audio = GameObject.Find("nhac_kinhlup");
+            Audio.audio.Play();
             this.other = other;
             // With its collider off, each spot counts only once.
             other.gameObject.collider2D.enabled = false;
