@@ -90,7 +90,7 @@ public class banggian_vacham : MonoBehaviour {
 				Invoke ("backToHand",3);
 			}
 			// Enables the exit button's collider for the "mouse31" stage.
-			Transform btnExit1 = GameObject.Find ("Tong2").transform.FindChild ("button").transform.FindChild ("btn_exit1");
+			Transform btnExit1 = GameObject.Find ("Tong2").transform.FindChild ("button").FindChild ("btn_exit1");
 			btnExit1.collider2D.enabled = true;
 		}	
 		if (transform.parent.gameObject.name=="mouse34") 
@@ -114,7 +114,7 @@ public class banggian_vacham : MonoBehaviour {
 		iTween.ScaleTo (tong, new Vector3 (1f, 1f, 0f), 0f);
 		GameObject ngongiua = GameObject.Find ("Tong2").transform.FindChild ("ngongiua").gameObject;
 		iTween.MoveTo (ngongiua, new Vector3 (6.12f,-1.665506f,0f), 0.0f);
-		Transform colliderNgonut = GameObject.Find ("Tong").transform.FindChild ("BanTay").transform.FindChild ("taysap").transform.FindChild ("bantaysap").transform.FindChild ("collider_ngonut");
+		Transform colliderNgonut = GameObject.Find ("Tong").transform.FindChild ("BanTay").FindChild ("taysap").FindChild ("bantaysap").FindChild ("collider_ngonut");
 		// Turns on the "collider_ngonut" touch spot under "bantaysap" for the next stage.
 		colliderNgonut.collider2D.enabled = true;
 		// These fixed values pick the next arrow and image instead of this handler's inspector

@@ -72,7 +72,7 @@ public class kimtiem_vacham : MonoBehaviour {
 
 	void bantayngua(){
 		GameObject bantay = GameObject.Find ("bantay");
-		bantay.gameObject.SetActive (false);
+		bantay.SetActive (false);
 		// Finding "bantaysap" through its parent's transform works even when it is inactive, which
 		// GameObject.Find would not; its Animator is switched on here.
 		Transform tay = GameObject.Find ("taysap").transform.FindChild ("bantaysap");

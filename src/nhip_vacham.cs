@@ -47,9 +47,9 @@ public class nhip_vacham : MonoBehaviour {
         // play nhac
         GameObject Audio = GameObject.Find("nhac_saunhogai");
         Audio.audio.Play(); 
-        Transform mat = GameObject.Find("anim_tong").transform.FindChild("anim_mat").transform;
+        Transform mat = GameObject.Find("anim_tong").transform.FindChild("anim_mat");
         mat.gameObject.SetActive(false);
-        Transform matNham = GameObject.Find("anim_tong").transform.FindChild("anim_matnham").transform;
+        Transform matNham = GameObject.Find("anim_tong").transform.FindChild("anim_matnham");
         matNham.gameObject.SetActive(true);
     }
 

@@ -56,7 +56,7 @@ public class xitkhuan_vacham : MonoBehaviour
         control.intImage = intImage;
         // backToHand runs 2 s later and overwrites intMuiten and intImage that were set here.
         Invoke("backToHand", 2f);
-        Transform tran = GameObject.Find("Tong2").transform.FindChild("button").transform.FindChild("btn_exit");
+        Transform tran = GameObject.Find("Tong2").transform.FindChild("button").FindChild("btn_exit");
         tran.gameObject.collider2D.enabled = true;
     }
     public virtual void OnTriggerEnter2D(Collider2D other)
@@ -99,8 +99,8 @@ public class xitkhuan_vacham : MonoBehaviour
         Transform tran = GameObject.Find("Tong2").transform.FindChild("ngontro");
         tran.gameObject.SetActive(false);
         // Opens the next contact point on the hand under Tong.
-        Transform tran1 = GameObject.Find("Tong").transform.FindChild("BanTay").transform.FindChild("taysap").transform.FindChild("bantaysap").transform.FindChild("collider_ngongiua");
-        tran1.gameObject.collider2D.enabled = true;
+        Transform colliderNgongiua = GameObject.Find("Tong").transform.FindChild("BanTay").FindChild("taysap").FindChild("bantaysap").FindChild("collider_ngongiua");
+        colliderNgongiua.gameObject.collider2D.enabled = true;
         control.intMuiten = 9;
         control.intImage = 101;
     }

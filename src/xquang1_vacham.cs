@@ -59,7 +59,7 @@ public class xquang1_vacham : MonoBehaviour
         control.intButton = intButton;
         control.intImage = intImage;
         // The path under Tong must exist, or this line throws before the collider is enabled.
-        Transform tran = GameObject.Find("Tong").transform.FindChild("BanTay").transform.FindChild("taysap").transform.FindChild("bantaysap").transform.FindChild("collider_ngontro");
+        Transform tran = GameObject.Find("Tong").transform.FindChild("BanTay").FindChild("taysap").FindChild("bantaysap").FindChild("collider_ngontro");
         tran.gameObject.collider2D.enabled = true;
     }
 
