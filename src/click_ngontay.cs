@@ -32,7 +32,7 @@ public class click_ngontay : MonoBehaviour {
 			GameObject tong=GameObject.Find ("Tong");
 			// Zero time makes iTween hide the whole hand at once before the chosen finger is
 			// shown.
-			iTween.ScaleTo (tong, new Vector3 (0, 0, 0), 0F);
+			iTween.ScaleTo (tong, Vector3.zero, 0F);
 			
 			Transform ngon=GameObject.Find ("Tong2").transform.FindChild ("ngontro");	
 			ngon.gameObject.SetActive (true);
@@ -40,7 +40,7 @@ public class click_ngontay : MonoBehaviour {
 		}
 		if (this.name == "collider_ngongiua") {
 			GameObject tong=GameObject.Find ("Tong");
-			iTween.ScaleTo (tong, new Vector3 (0, 0, 0), 0F);
+			iTween.ScaleTo (tong, Vector3.zero, 0F);
 			
 			GameObject ngon= GameObject.Find ("Tong2").transform.FindChild ("ngongiua").gameObject;	
 			iTween.MoveTo (ngon, new Vector3 (0, -1.665506f, 0), 0F);
@@ -48,7 +48,7 @@ public class click_ngontay : MonoBehaviour {
 		}
 		if (this.name == "collider_ngonut") {
 			GameObject tong=GameObject.Find ("Tong");
-			iTween.ScaleTo (tong, new Vector3 (0, 0, 0), 0F);
+			iTween.ScaleTo (tong, Vector3.zero, 0F);
 			
 			GameObject ngon= GameObject.Find ("Tong2").transform.FindChild ("ngonut").gameObject;
 			iTween.MoveTo (ngon, new Vector3 (0, -1.665506f, 0), 0F);

@@ -44,7 +44,7 @@ public class RuleTests {
 		GameObject tong = Scene.Obj("Tong"), exit1 = Scene.Obj("Tong2/button/btn_exit1", false);
 		GameObject ngongiua = Scene.Obj("Tong2/ngongiua"), wound = Scene.Obj("Tong2/ngongiua/vt_5");
 		GameObject finger = Scene.Obj("Tong/BanTay/taysap/bantaysap/collider_ngonut", false);
-		tong.transform.localScale = new Vector3(0f, 0f, 0f);
+		tong.transform.localScale = Vector3.zero;
 		GameObject spot = Scene.Spot("bang", 0);
 		banggian_vacham bandage = Scene.Step<banggian_vacham>("mouse31", "bang", 0);
 		Scene.Touch(bandage, spot);
