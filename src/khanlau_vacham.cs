@@ -74,6 +74,5 @@ public class khanlau_vacham : MonoBehaviour
             Spa_Control.MaskOpacity(this.other.gameObject, 0f, 2f);
             count--;
         }
-        return;
     }
 }

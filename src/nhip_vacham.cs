@@ -93,6 +93,5 @@ public class nhip_vacham : MonoBehaviour {
                 }
             }
         }
-        return;
     }
 }

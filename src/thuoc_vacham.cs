@@ -88,6 +88,5 @@ public class thuoc_vacham : MonoBehaviour
             Spa_Control.MaskOpacity(this.other.gameObject, 0f, 2f);
             count--;
         }
-        return;
     }
 }

@@ -83,6 +83,5 @@ public class tiem_vacham : MonoBehaviour {
                 }
             }
         }
-        return;
     }
 }

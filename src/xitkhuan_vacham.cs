@@ -88,7 +88,6 @@ public class xitkhuan_vacham : MonoBehaviour
                 }
             }
         }
-        return;
     }
 
     void backToHand()
